@@ -134,7 +134,7 @@ public class GlowColorController : MonoBehaviour
     /// Each touch starts its own timer, so an earlier timer can hide a glow lit less than a second
     /// ago.
     /// </summary>
-    IEnumerator disableGlow()
+    IEnumerator disableGlow(float waitTime)
     {
 
         yield return new WaitForSeconds(1f);

@@ -153,7 +153,7 @@ namespace garlavio {
             String adUnitId = "unexpected_platform";
 #endif
 
-                AdPosition adPos = position == BannerPostion.TOP ? AdPosition.Top : AdPosition.Bottom;
+                AdPosition adPos = position == BannerPostion.Top ? AdPosition.Top : AdPosition.Bottom;
                 bannerView = new BannerView(adUnitId, AdSize.SmartBanner, adPos);
 
                 bannerView.OnAdLoaded += HandleBannerLoaded;
