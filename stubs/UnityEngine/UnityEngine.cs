@@ -244,7 +244,7 @@ namespace UnityEngine {
         }
 
         internal static void Stop(Predicate<Coroutine> match) {
-            foreach (Coroutine coroutine in coroutines.Where(c => match(c)))
+            foreach (Coroutine coroutine in coroutines.FindAll(match))
                 coroutine.done = true;
         }
 
