@@ -60,6 +60,7 @@ namespace garlavio {
                 interstitial.OnAdClosed -= HandleInterstitialClosed;
                 interstitial.OnAdLeavingApplication -= HandleInterstitialLeftApplication;
                 interstitial.Destroy();
+                interstitial = null;
             }
         }
 
@@ -77,6 +78,7 @@ namespace garlavio {
             String adUnitId = "unexpected_platform";
 #endif
 
+            DestroyInterstitial();
             interstitial = new InterstitialAd(adUnitId);
 
             interstitial.OnAdLoaded += HandleInterstitialLoaded;
@@ -137,11 +139,11 @@ namespace garlavio {
                 bannerView.Show();
             } else {
                 if (bannerView != null) {
-                    bannerView.OnAdLoaded += HandleBannerLoaded;
-                    bannerView.OnAdFailedToLoad += HandleBannerFailedToLoad;
-                    bannerView.OnAdLoaded += HandleBannerOpened;
-                    bannerView.OnAdClosed += HandleBannerClosed;
-                    bannerView.OnAdLeavingApplication += HandleBannerLeftApplication;
+                    bannerView.OnAdLoaded -= HandleBannerLoaded;
+                    bannerView.OnAdFailedToLoad -= HandleBannerFailedToLoad;
+                    bannerView.OnAdOpening -= HandleBannerOpened;
+                    bannerView.OnAdClosed -= HandleBannerClosed;
+                    bannerView.OnAdLeavingApplication -= HandleBannerLeftApplication;
                     bannerView.Destroy();
                 }
 
@@ -158,7 +160,7 @@ namespace garlavio {
 
                 bannerView.OnAdLoaded += HandleBannerLoaded;
                 bannerView.OnAdFailedToLoad += HandleBannerFailedToLoad;
-                bannerView.OnAdLoaded += HandleBannerOpened;
+                bannerView.OnAdOpening += HandleBannerOpened;
                 bannerView.OnAdClosed += HandleBannerClosed;
                 bannerView.OnAdLeavingApplication += HandleBannerLeftApplication;
 

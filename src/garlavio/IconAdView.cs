@@ -50,9 +50,10 @@ namespace garlavio {
 			{
 				TargetImage.enabled = true;
 				// Sprite spans the whole downloaded texture, pivot at its centre.
+				Texture2D texture = www.texture;
 				TargetImage.sprite = Sprite.Create(
-					www.texture, 
-					new Rect(0,0,www.texture.width,www.texture.height),
+					texture, 
+					new Rect(0,0,texture.width,texture.height),
 					new Vector2(0.5f,0.5f)
 				);		
 
@@ -63,6 +64,7 @@ namespace garlavio {
 				// On any download error the load retries forever, once per minute.
 				StartCoroutine(TryToLoadLater());
 			}
+			www.Dispose();
 		}
 
 		private IEnumerator TryToLoadLater()

@@ -332,6 +332,12 @@ namespace UnityEngine {
                 };
             }
         }
+
+        /// <summary>
+        /// The bytes are managed memory here, so there is no native request to release.
+        /// </summary>
+        public void Dispose() {
+        }
     }
 }
 
